@@ -17,7 +17,7 @@ namespace VELRONIA.WebControls
 
             if (!showLiveNews)
             {
-                ContentFilterBuilder constFilter = base.GetFilterBuilder();
+                ContentFilterBuilder constFilter = GetFilterBuilder();
                 if (constFilter.IsFilterValid)
                     return this.Manager.GetContent(base.GetContentStartIndex(), base.GetPageSize(), base.SortExpression, constFilter.ParseTagFilter(), ContentStatus.Live, null, constFilter.ParseParentsFilter(), constFilter.ParseMetaFieldsFilter());
             }
