@@ -13,9 +13,9 @@ namespace VELRONIA.WebControls
     {
         protected override IList CreateDataSource()
         {
-            bool showLiveNews = base.Page != null && base.Page.Request.QueryString.HasKeys() && !string.IsNullOrEmpty(base.Page.Request["cmspagemode"]);
+            bool isEditMode = base.Page != null && base.Page.Request.QueryString.HasKeys() && !string.IsNullOrEmpty(base.Page.Request["cmspagemode"]);
 
-            if (!showLiveNews)
+            if (!isEditMode)
             {
                 ContentFilterBuilder constFilter = GetFilterBuilder();
                 if (constFilter.IsFilterValid)
